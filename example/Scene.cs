@@ -18,6 +18,7 @@ public static class Scene {
     Application.loadedLevelName = "HomeScene";
     db = Add("dbManager").AddComponent<dbManager>();
     db.gridcell = new GameObject("gridcell") { tag = "Recipe" };
+    db.gridcell.AddComponent<gridCellScript>();
     Add("title", db.gridcell).AddComponent<UILabel>();
     Add("icon", db.gridcell);
     Add("number", db.gridcell).AddComponent<UILabel>();
@@ -43,6 +44,7 @@ public static class Scene {
   public static void Tap(string line) {
     string[] words = line.Split(' ');
     switch (words[0]) {
+      case "open": GameObject.Find(words[1]).SendMessage("OnClick"); break;
       case "heart": db.toggleFav(GameObject.Find("heartButton")); break;
       case "favourites": ToggleScript.instance.toggleFavView(); break;
       case "wait": MonoBehaviour.PassTime(60); break;

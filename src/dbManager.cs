@@ -165,7 +165,7 @@ public class dbManager : MonoBehaviour {
 
   public  UISprite iconSprite;
   public void shareFromRecipe() {
-    string msg = descList[GameManager.currentId].ToString();
+    string msg = descList[GameManager.currentId - 1].ToString();
 
     AndroidSocialGate.StartShareIntent(
       "Fried Recipes", 

@@ -17,6 +17,22 @@ public class SceneTests {
   public void ListsRecipes() { Shows(List); }
 
   [Fact]
+  public void OpensRecipe() {
+    Shows("Fish Fry - Fry it 4 minutes a side., heart full", "pref Item3 1", "open 3");
+    Shows("heart empty", "heart");
+  }
+
+  [Fact]
+  public void HidesRecipe() { Shows("recipe (hidden): Onion", "open 2", "hideMsgContainer"); }
+
+  [Fact]
+  public void MarksAndUnmarksFavourite() {
+    Shows("favourites: 2. Onion Rings\n", "favourites", "open 2", "heart");
+    Shows("heart full");
+    Shows("favourites: \n", "heart");
+  }
+
+  [Fact]
   public void SwitchesToFavourites() {
     Shows("recipes (hidden)", "pref Item4 1", "favourites");
     Shows("favourites: 4. Churros");
@@ -29,6 +45,9 @@ public class SceneTests {
     Shows("recipes.\n " + link, "shareScreen");
     Shows("open " + link, "rateThis");
   }
+
+  [Fact]
+  public void SharesRecipe() { Shows(":Dip prawns", "open 5", "shareFromRecipe"); }
 
   [Fact]
   public void ShowsAds() {
