@@ -99,6 +99,7 @@ public class dbManager : MonoBehaviour {
 
   void setMsg() {
     // Builds cells in row order, labelled "1.", "2." and so on.
+    NGUITools.DestroyChildren(grid.transform);
     for (int i=1; i <= idList.Count; i++) {
 
       GameObject go = NGUITools.AddChild(grid, gridcell);

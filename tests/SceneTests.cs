@@ -40,6 +40,14 @@ public class SceneTests {
   }
 
   [Fact]
+  public void NextAndPrevious() {
+    Shows("index 1", "nextMsg");
+    Assert.True(Scene.db.tweenRotate.atEnd);
+    Shows(List, "prevMsg", "prevMsg");
+    Shows("index 0");
+  }
+
+  [Fact]
   public void SharesAndRatesApp() {
     string link = "https://play.google.com/store/apps/details?id=com.example.friedrecipes";
     Shows("recipes.\n " + link, "shareScreen");
