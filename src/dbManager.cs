@@ -138,8 +138,7 @@ public class dbManager : MonoBehaviour {
   }
 
   public void showFullScreenAd() {
-    GameObject instantiatedQuitDialog = 
-      Instantiate(fullScreenAd, Vector3.zero, transform.rotation) as GameObject;
+    Instantiate(fullScreenAd, Vector3.zero, transform.rotation);
   }
 
   void playTween() {
