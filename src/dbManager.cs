@@ -87,7 +87,6 @@ public class dbManager : MonoBehaviour {
         // Cell names are 1-based, so cell "7" shows titleList[6].
         go.name = i + "";
         go.transform.localScale = new Vector3(2.268f, 1.1745f, 1.2f);
-        int fav = PlayerPrefs.GetInt("Item" + i);
         go.transform.GetChild(0).GetComponent<UILabel>().text = (string) titleList[i-1];
         go.transform.GetChild(2).GetComponent<UILabel>().text = i + ".";
       }
